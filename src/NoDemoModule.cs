@@ -43,8 +43,8 @@ namespace Celeste.Mod.NoDemo
         {
             orig(self);
             // Runs after orig so the vanilla dash setup happens first; crouch is then cleared
-            // unless down is held (MoveY > 0), which blocks the crouched dash on this map.
-            if (CurrentMapIsNoDemo && !(Input.MoveY.Value > 0))
+            // unless down is held (MoveY > 0) or there is no room to stand, which blocks the crouched dash on this map.
+            if (CurrentMapIsNoDemo && !(Input.MoveY.Value > 0) && self.CanUnDuck)
                 self.Ducking = false;
         }
     }

@@ -26,7 +26,7 @@ namespace Celeste
 
     public class Player
     {
-        public bool Ducking;
+        public bool Ducking, CanUnDuck;
         public void DashBegin() => On.Celeste.Player.DashBegin?.Invoke(_ => { }, this);
     }
 
@@ -47,7 +47,7 @@ namespace Celeste
             module.Load();
             new LevelLoader { Level = new(new(new(new(args[0])))) }.StartLevel();
             Input.MoveY.Value = int.Parse(args[1]);
-            var player = new Player { Ducking = true };
+            var player = new Player { Ducking = true, CanUnDuck = args.Length < 3 };
             player.DashBegin();
             Console.WriteLine($"Ducking: {player.Ducking}");
             module.Unload();
