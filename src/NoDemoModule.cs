@@ -32,10 +32,8 @@ namespace Celeste.Mod.NoDemo
 
         private void NoDemoStartLevel(On.Celeste.LevelLoader.orig_StartLevel orig, LevelLoader self)
         {
-            var session = self.Level.Session;
-            var data = session.MapData.Data;
             // Stored before orig so the dash hook sees the map that is loading.
-            currentMapName = data.Name;
+            currentMapName = self.Level.Session.MapData.Data.Name;
             orig(self);
         }
 
